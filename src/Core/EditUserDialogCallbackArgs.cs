@@ -1,0 +1,10 @@
+namespace CheckSplitter.Core
+{
+	/// <summary>
+	/// Carries no data.
+	/// </summary>
+	public class EditUserDialogCallbackArgs
+	{
+
+	}
+}
