@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
-using CheckSplitter.Core.Animations.Behaviors;
 using System.Windows.Controls.Primitives;
 using Microsoft.Expression.Interactivity.Core;
 using Microsoft.Phone.Reactive;
