@@ -45,6 +45,15 @@ namespace CheckSplitter.Resources {
         }
         
         /// <summary>
+        ///   Searches for a localized string similar to Designer.
+        /// </summary>
+        public static string About_Designer {
+            get {
+                return ResourceManager.GetString("About_Designer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Searches for a localized string similar to Send Feedback.
         /// </summary>
         public static string About_Feedback {
@@ -95,6 +104,15 @@ namespace CheckSplitter.Resources {
         public static string About_Version {
             get {
                 return ResourceManager.GetString("About_Version", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Searches for a localized string similar to Version {0}: {1}.
+        /// </summary>
+        public static string About_Version_History {
+            get {
+                return ResourceManager.GetString("About_Version_History", resourceCulture);
             }
         }
         
