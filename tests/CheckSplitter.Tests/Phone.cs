@@ -1,7 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO.IsolatedStorage;
 using System.Linq;
-using CheckSplitter;
+using CheckSplitter.ViewModels;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Shell;
 using PhoneHost;
@@ -43,18 +44,53 @@ namespace CheckSplitter.Tests
             Program.FlickThrough(Program.FindPivot(page), item => { });
         }
 
-        /// <summary>Selects the pivot item and returns the bar it shows.</summary>
+        /// <summary>Flicks to the pivot item (from another one) and returns the bar it shows.</summary>
         protected static IApplicationBar Show(string itemName)
         {
             var pivot = Program.FindPivot(page);
-            pivot.SelectedItem = pivot.Items.Cast<PivotItem>().Single(i => i.Name == itemName);
+            var item = pivot.Items.Cast<PivotItem>().Single(i => i.Name == itemName);
+            pivot.SelectedItem = pivot.Items.First(i => i != item);
+            pivot.SelectedItem = item;
             return page.ApplicationBar;
+        }
+
+        protected static ApplicationBarMenuItem Item(IApplicationBar bar, string text)
+        {
+            return bar.Buttons.Cast<ApplicationBarMenuItem>().Concat(bar.MenuItems.Cast<ApplicationBarMenuItem>())
+                .First(b => b.Text == text);
         }
 
         protected static void Tap(IApplicationBar bar, string text)
         {
-            bar.Buttons.Cast<ApplicationBarMenuItem>().Concat(bar.MenuItems.Cast<ApplicationBarMenuItem>())
-                .First(b => b.Text == text).Tap();
+            Item(bar, text).Tap();
+        }
+
+        /// <summary>Adds the participants through the list's name box and add button.</summary>
+        protected static List<ParticipantViewModel> Add(params string[] names)
+        {
+            var list = App.ViewModel.ParticipantsListViewModel;
+            foreach (var name in names)
+            {
+                list.NewParticipantName = name;
+                list.AddParticipantCommand.Execute(null);
+            }
+            return list.Participants.ToList();
+        }
+
+        /// <summary>The seat at the check table of each participant, in their order.</summary>
+        protected static List<CheckPersonViewModel> Seats(List<ParticipantViewModel> participants)
+        {
+            return participants.Select(p => App.ViewModel.CheckSplitterViewModel.Persons.Single(s => s.Participant == p)).ToList();
+        }
+
+        protected static void Split(string line, params CheckPersonViewModel[] portions)
+        {
+            foreach (var seat in portions)
+            {
+                seat.AddPortionsCommand.Execute("1");
+            }
+            App.ViewModel.CheckSplitterViewModel.CheckLine = line;
+            App.ViewModel.CheckSplitterViewModel.SplitCheckCommand.Execute(null);
         }
 
         protected static void Answer(CustomMessageBoxResult result, string typed = null)
