@@ -49,6 +49,7 @@ namespace CheckSplitter
 
             // Phone-specific initialization
             InitializePhoneApplication();
+            Core.Demo.LanguageHelperInit();
 
             // Language display initialization
             InitializeLanguage();

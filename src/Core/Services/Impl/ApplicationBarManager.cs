@@ -43,6 +43,7 @@ namespace CheckSplitter.Core.Services.Impl
                     }
                 }
             }
+            Demo.Attach(appBar);
             appBar.MenuItems.Add(AboutButton());
             return appBar;
         }
