@@ -103,9 +103,7 @@ namespace System.Windows.Media.Animation
 
     public enum EasingMode
     {
-        EaseOut,
-        EaseIn,
-        EaseInOut
+        EaseOut
     }
 
     public class ExponentialEase

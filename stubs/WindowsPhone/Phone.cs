@@ -58,7 +58,7 @@ namespace Microsoft.Phone.Controls
             var handler = Navigated;
             if (handler != null)
             {
-                handler(this, new NavigationEventArgs(page, source, mode));
+                handler(this, new NavigationEventArgs(mode));
             }
         }
     }
@@ -112,9 +112,6 @@ namespace Microsoft.Phone.Controls
 
     public enum PageOrientation
     {
-        None,
-        Portrait,
-        Landscape,
         PortraitUp,
         PortraitDown,
         LandscapeLeft,

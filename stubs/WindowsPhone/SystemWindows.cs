@@ -186,10 +186,7 @@ namespace System.Windows
 
     public enum VerticalAlignment
     {
-        Top,
-        Center,
-        Bottom,
-        Stretch
+        Top
     }
 
     public enum FlowDirection
@@ -254,10 +251,7 @@ namespace System.Windows
     {
         public PropertyPath(string path)
         {
-            Path = path;
         }
-
-        public string Path { get; private set; }
     }
 }
 
@@ -298,10 +292,8 @@ namespace System.Windows.Data
     {
         public Binding(string path)
         {
-            Path = new PropertyPath(path);
         }
 
-        public PropertyPath Path { get; set; }
         public object Source { get; set; }
     }
 }
@@ -333,22 +325,17 @@ namespace System.Windows.Navigation
     {
         New,
         Back,
-        Forward,
         Refresh,
         Reset
     }
 
     public class NavigationEventArgs : EventArgs
     {
-        public NavigationEventArgs(object content, Uri uri, NavigationMode navigationMode)
+        public NavigationEventArgs(NavigationMode navigationMode)
         {
-            Content = content;
-            Uri = uri;
             NavigationMode = navigationMode;
         }
 
-        public object Content { get; private set; }
-        public Uri Uri { get; private set; }
         public NavigationMode NavigationMode { get; private set; }
     }
 
@@ -359,7 +346,7 @@ namespace System.Windows.Navigation
     public class JournalEntry
     {
         internal object Page { get; set; }
-        public Uri Source { get; internal set; }
+        internal Uri Source { get; set; }
     }
 }
 
@@ -377,7 +364,6 @@ namespace System.Windows.Input
 
     public enum InputScopeNameValue
     {
-        Default,
         Text,
         Number
     }
