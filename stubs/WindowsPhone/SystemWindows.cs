@@ -219,11 +219,9 @@ namespace System.Windows
         public Size(double width, double height)
         {
             Width = width;
-            Height = height;
         }
 
         public double Width { get; set; }
-        public double Height { get; set; }
     }
 
     public struct Thickness
