@@ -13,8 +13,7 @@ namespace CheckSplitter.Pages
         public Summary()
         {
             InitializeComponent();
-            // InitAd is not attached here, so no ad is created by the constructor.
-            Loaded += (sender, args) => { };
+            Loaded += (sender, args) => InitAd();
         }
 
         private void InitAd()

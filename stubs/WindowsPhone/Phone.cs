@@ -1,11 +1,12 @@
 // Stands in for the Windows Phone 8 SDK's Microsoft.Phone assemblies and the Windows Phone Toolkit:
-// the frame and pages, the Pivot, the application bar, the application service's lifecycle events,
-// the toolkit's message box and text box, and the launchers. Where the phone does real work, this does
-// it plainly; the host's part (answer a dialog, tap a bar item, raise a lifecycle event) is one small
-// member each.
+// the frame and pages (showing a page raises Loaded on each element of its tree), the Pivot, the
+// application bar, the application service's lifecycle events, the toolkit's message box and text box,
+// and the launchers. Where the phone does real work, this does it plainly; the host's part (answer a
+// dialog, tap a bar item, raise a lifecycle event) is one small member each.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -59,6 +60,18 @@ namespace Microsoft.Phone.Controls
             if (handler != null)
             {
                 handler(this, new NavigationEventArgs(mode));
+            }
+            RaiseLoaded(page);
+        }
+
+        /// <summary>Raises Loaded on the element and on each element in its tree, as the phone does when
+        /// a page enters the visual tree.</summary>
+        private static void RaiseLoaded(object element)
+        {
+            (element as FrameworkElement)?.RaiseLoaded();
+            foreach (var child in XamlLoader.Children(element).ToList())
+            {
+                RaiseLoaded(child);
             }
         }
     }

@@ -77,6 +77,8 @@ namespace System.Windows
 
     public class DataTemplate
     {
+        /// <summary>Creates a new instance of the template's content; the XAML loader sets it.</summary>
+        internal Func<object> NewContent { get; set; }
     }
 
     public class DependencyObject
@@ -165,7 +167,7 @@ namespace System.Windows
         public XmlLanguage Language { get; set; }
         public ResourceDictionary Resources { get; } = new ResourceDictionary();
 
-        public event RoutedEventHandler Loaded { add { } remove { } }
+        public event RoutedEventHandler Loaded;
 
         /// <summary>An element named in this component's XAML, or null.</summary>
         public object FindName(string name)
@@ -175,6 +177,11 @@ namespace System.Windows
 
         public void SetBinding(DependencyProperty dp, Data.Binding binding)
         {
+        }
+
+        internal void RaiseLoaded()
+        {
+            Loaded?.Invoke(this, new RoutedEventArgs());
         }
     }
 

@@ -1,8 +1,9 @@
 // Stands in for the phone's XAML parser behind Application.LoadComponent. It creates every object
 // element by its type (DataTemplate content included), registers x:Name / Name for FindName, hooks
 // event attributes to the component's methods, adds x:Key'd elements to the resources that hold them,
-// keeps ApplicationLifetimeObjects, puts children into panels, items and content, and checks each
-// {StaticResource} against the file, App.xaml and the phone theme. It sets no other property and
+// keeps ApplicationLifetimeObjects, puts children into panels, items and content, checks each
+// {StaticResource} against the file, App.xaml and the phone theme, and gives a ContentControl with a
+// ContentTemplate a new instance of that template's content to show. It sets no other property and
 // evaluates no binding.
 using System.Collections.Generic;
 using System.Linq;
@@ -62,17 +63,15 @@ namespace System.Windows
         {
             foreach (var attribute in element.Attributes())
             {
-                foreach (Match match in StaticResource.Matches(attribute.Value))
-                {
-                    var key = match.Groups[1].Value;
-                    if (!scopes.Any(s => s.ContainsKey(key)) && !Application.Current.Resources.ContainsKey(key))
-                    {
-                        throw new XamlParseException("Cannot find a Resource with the Name/Key " + key);
-                    }
-                }
+                var found = StaticResource.Matches(attribute.Value).Select(match => Lookup(match.Groups[1].Value, scopes)).ToList();
                 if (attribute.Name == X + "Name" || attribute.Name == "Name")
                 {
                     Register(target, attribute.Value, names, inTemplate);
+                }
+                else if (attribute.Name == "ContentTemplate" && target is ContentControl)
+                {
+                    // The phone shows a new instance of the template's content.
+                    ((ContentControl)target).Content = ((DataTemplate)found.Single()).NewContent();
                 }
                 else if (attribute.Name.Namespace == XNamespace.None && target.GetType().GetEvent(attribute.Name.LocalName) != null)
                 {
@@ -98,6 +97,10 @@ namespace System.Windows
                 if (!child.Name.LocalName.Contains("."))
                 {
                     Add(target, New(child, component, names, scopes, inTemplate));
+                    if (target is DataTemplate)
+                    {
+                        ((DataTemplate)target).NewContent = () => New(child, component, names, scopes, true);
+                    }
                     continue;
                 }
                 // A property element: only Resources and ApplicationLifetimeObjects keep what they hold.
@@ -115,6 +118,17 @@ namespace System.Windows
                     }
                 }
             }
+        }
+
+        /// <summary>The resource under the key in the nearest scope, App.xaml or the phone theme.</summary>
+        private static object Lookup(string key, List<ResourceDictionary> scopes)
+        {
+            var holder = scopes.LastOrDefault(s => s.ContainsKey(key));
+            if (holder == null && !Application.Current.Resources.ContainsKey(key))
+            {
+                throw new XamlParseException("Cannot find a Resource with the Name/Key " + key);
+            }
+            return (holder ?? Application.Current.Resources)[key];
         }
 
         private static object New(XElement element, object component, Dictionary<string, object> names,
@@ -156,6 +170,21 @@ namespace System.Windows
             {
                 names[name] = target;
             }
+        }
+
+        /// <summary>What the element's panel, items or content hold: its children in the tree.</summary>
+        internal static IEnumerable<object> Children(object parent)
+        {
+            if (parent is Panel)
+            {
+                return ((Panel)parent).Children;
+            }
+            if (parent is ItemsControl)
+            {
+                return ((ItemsControl)parent).Items;
+            }
+            var content = parent is ContentControl ? ((ContentControl)parent).Content : (parent as UserControl)?.Content;
+            return content == null ? Enumerable.Empty<object>() : new[] { content };
         }
 
         private static void Add(object parent, object child)

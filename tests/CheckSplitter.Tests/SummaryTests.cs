@@ -1,5 +1,8 @@
 using System.Linq;
 using System.Threading;
+using System.Windows.Controls;
+using AdDuplex;
+using CheckSplitter.Pages;
 using CheckSplitter.Resources;
 using CheckSplitter.ViewModels;
 using Microsoft.Phone.Controls;
@@ -71,6 +74,21 @@ namespace CheckSplitter.Tests
             Answer(CustomMessageBoxResult.LeftButton, " ");
 
             Assert.Equal("Ann", ann.Name);
+        }
+
+        [Fact]
+        public void SummaryViewKeepsOneAdInItsFooterWhenShownAgain()
+        {
+            var item = (PivotItem)Page.FindName("SummmaryItem");
+            var view = (Summary)((ContentControl)((Grid)item.Content).Children.Single()).Content;
+            var footer = (Panel)view.FindName("Footer");
+            Assert.Single(footer.Children.OfType<AdControl>());
+
+            Tap(Show("SummmaryItem"), AppResources.AboutButtonText);
+            App.RootFrame.GoBack();
+
+            Assert.Same(Page, App.RootFrame.Content);
+            Assert.Single(footer.Children.OfType<AdControl>());
         }
     }
 }
