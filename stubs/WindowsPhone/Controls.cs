@@ -1,6 +1,6 @@
 // Stands in for Silverlight for Windows Phone 8's controls, shapes and text elements: the element types
 // that the app's code and XAML name. Panels, items controls and content controls hold what the XAML
-// loader puts in them; nothing lays out or renders.
+// loader puts in them; a button raises Click when the host taps it; nothing lays out or renders.
 using System.Collections.Generic;
 using System.Windows.Input;
 
@@ -83,7 +83,13 @@ namespace System.Windows.Controls.Primitives
 {
     public class ButtonBase : ContentControl
     {
-        public event RoutedEventHandler Click { add { } remove { } }
+        public event RoutedEventHandler Click;
+
+        /// <summary>The host's part: a tap on the button.</summary>
+        public void Tap()
+        {
+            Click?.Invoke(this, new RoutedEventArgs());
+        }
     }
 
     public class ToggleButton : ButtonBase

@@ -3,8 +3,8 @@
 // event attributes to the component's methods, adds x:Key'd elements to the resources that hold them,
 // keeps ApplicationLifetimeObjects, puts children into panels, items and content, checks each
 // {StaticResource} against the file, App.xaml and the phone theme, and gives a ContentControl with a
-// ContentTemplate a new instance of that template's content to show. It sets no other property and
-// evaluates no binding.
+// ContentTemplate a new instance of that template's content to show. An attribute given as plain text
+// sets a property of type string or object (Tag); it sets no other property and evaluates no binding.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -82,6 +82,16 @@ namespace System.Windows
                         throw new XamlParseException("Failed to assign to property " + eventInfo.Name + ": no method " + attribute.Value);
                     }
                     eventInfo.AddEventHandler(target, Delegate.CreateDelegate(eventInfo.EventHandlerType, component, method));
+                }
+                else if (attribute.Name.Namespace == XNamespace.None && !attribute.Value.StartsWith("{"))
+                {
+                    // Plain text sets a property of type string or object, such as Tag.
+                    var property = target.GetType().GetProperty(attribute.Name.LocalName);
+                    if (property != null && property.GetSetMethod() != null
+                        && (property.PropertyType == typeof(string) || property.PropertyType == typeof(object)))
+                    {
+                        property.SetValue(target, attribute.Value);
+                    }
                 }
             }
 

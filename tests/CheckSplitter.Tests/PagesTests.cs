@@ -1,4 +1,5 @@
-using System.Reflection;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using CheckSplitter.Pages;
@@ -29,20 +30,30 @@ namespace CheckSplitter.Tests
         }
 
         [Fact]
-        public void AboutShowsTheManifestVersionAndOpensFeedbackReviewAndShare()
+        public void AboutShowsTheManifestVersionAndItsLinksOpenFeedbackReviewAndShare()
         {
             Tap(Show("ParticipantListItem"), AppResources.AboutButtonText);
             var about = Assert.IsType<AboutPage>(App.RootFrame.Content);
             Assert.Equal("1.2.182.0", ((TextBlock)about.FindName("_versionText")).Text);
+            var links = Elements(about).OfType<HyperlinkButton>().ToList();
 
-            var click = typeof(AboutPage).GetMethod("HyperlinkButton_Click", BindingFlags.Instance | BindingFlags.NonPublic);
-            click.Invoke(about, new object[] { new HyperlinkButton { Tag = "Feedback" }, new RoutedEventArgs() });
+            links.First(l => (string)l.Tag == "Feedback").Tap();
             var mail = Assert.IsType<EmailComposeTask>(LauncherTask.Shown);
             Assert.Equal(string.Format(AppResources.Feedback_Subject, "1.2.182.0"), mail.Subject);
-            click.Invoke(about, new object[] { new HyperlinkButton { Tag = "Review" }, new RoutedEventArgs() });
+            links.First(l => (string)l.Tag == "Review").Tap();
             Assert.IsType<MarketplaceReviewTask>(LauncherTask.Shown);
-            click.Invoke(about, new object[] { new HyperlinkButton { Tag = "Share" }, new RoutedEventArgs() });
+            links.First(l => (string)l.Tag == "Share").Tap();
             Assert.Equal(AppResources.About_ShareText, Assert.IsType<ShareLinkTask>(LauncherTask.Shown).Message);
+        }
+
+        /// <summary>The element and all that its panels and content hold.</summary>
+        private static IEnumerable<object> Elements(object element)
+        {
+            var children = element is Panel ? ((Panel)element).Children
+                : element is ContentControl ? new[] { ((ContentControl)element).Content }
+                : element is UserControl ? new[] { ((UserControl)element).Content }
+                : Enumerable.Empty<object>();
+            return new[] { element }.Concat(children.SelectMany(Elements));
         }
     }
 }
