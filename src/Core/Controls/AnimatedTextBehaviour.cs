@@ -25,7 +25,7 @@ namespace CheckSplitter.Core.Controls
 
         public static readonly DependencyProperty DurationProperty =
             DependencyProperty.Register("Duration", typeof(Duration), typeof(AnimatedTextBehaviour),
-            new PropertyMetadata(default(Duration)));
+            new PropertyMetadata(new Duration(TimeSpan.FromSeconds(1.5))));
 
         private Duration orientationDuration = Duration.Forever;
 
@@ -70,6 +70,12 @@ namespace CheckSplitter.Core.Controls
             Init();
         }
 
+        protected override void OnDetaching()
+        {
+            CompositionTarget.Rendering -= CompositionTargetOnRendering;
+            base.OnDetaching();
+        }
+
         public decimal Value
         {
             get 
@@ -88,8 +94,8 @@ namespace CheckSplitter.Core.Controls
         {
             get
             {
-                // Unset, this property returns its registered default Duration rather than null,
-                // so the 1.5 s fallback applies only if the value really is null.
+                // Unset, this property returns its registered default of 1.5 s, the same as the
+                // fallback below, which applies only if the value really is null.
                 var d = GetValue(DurationProperty);
                 if (d==null)
                 {
