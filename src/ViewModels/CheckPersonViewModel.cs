@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using CheckSplitter.Core;
 using CheckSplitter.ViewModels.Models;
 using System.Windows.Input;
@@ -15,6 +16,7 @@ namespace CheckSplitter.ViewModels
         private bool selected;
         private int portions;
         private readonly ICommand addPortions;
+        private readonly PropertyChangedEventHandler totalPortionsChanged;
 
         public CheckPersonViewModel(MainViewModel root, CheckSplitterViewModel parent, ParticipantViewModel participant)
             : base(root, parent)
@@ -26,7 +28,7 @@ namespace CheckSplitter.ViewModels
 
             // Forwards the table's TotalPortions change so bindings on this row refresh and the
             // app bar buttons are re-evaluated.
-            Parent.PropertyChanged += (sender, args) =>
+            totalPortionsChanged = (sender, args) =>
                                           {
                                               if (args.PropertyName == "TotalPortions")
                                               {
@@ -34,6 +36,15 @@ namespace CheckSplitter.ViewModels
                                                   OnPropertyChanged("TotalPortions");
                                               }
                                           };
+            Parent.PropertyChanged += totalPortionsChanged;
+        }
+
+        /// <summary>
+        /// Called when the diner is removed from the table, so the row stops following it.
+        /// </summary>
+        public void LeaveTable()
+        {
+            Parent.PropertyChanged -= totalPortionsChanged;
         }
 
         public ParticipantViewModel Participant { get; private set; }

@@ -126,6 +126,7 @@ namespace CheckSplitter.ViewModels
             }
 
             Persons.Remove(personToRemove);
+            personToRemove.LeaveTable();
         }
 
         public ICommand AddPersonToTableCommand { get { return addPersonToTableCommand; } }
@@ -226,7 +227,7 @@ namespace CheckSplitter.ViewModels
         {
             int portions = persons.Sum(p => p.Portions);
             if (portions == 0) return;
-            if (CheckLine == null) return;
+            if (string.IsNullOrWhiteSpace(CheckLine)) return;
 
             IUserAction action = new DomainSplitAction();
             action.Apply(Root);
