@@ -16,7 +16,7 @@ namespace CheckSplitter.ViewModels
     {
         private CheckSplitterViewModel checkSplitterViewModel;
         private SummaryViewModel summaryViewModel;
-        private ParticipantsListViewModel participantsListViewModelListViewModel;
+        private ParticipantsListViewModel participantsListViewModel;
         private bool IsDataLoading;
         private IParticipantsStorage participantsStorage;
 
@@ -44,8 +44,8 @@ namespace CheckSplitter.ViewModels
 
         public ParticipantsListViewModel ParticipantsListViewModel
         {
-            get { return participantsListViewModelListViewModel; }
-            set { SetProperty(ref participantsListViewModelListViewModel, value, "ParticipantsListViewModel"); }
+            get { return participantsListViewModel; }
+            set { SetProperty(ref participantsListViewModel, value, "ParticipantsListViewModel"); }
         }
 
         public SummaryViewModel SummaryViewModel

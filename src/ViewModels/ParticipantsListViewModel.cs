@@ -8,7 +8,7 @@ namespace CheckSplitter.ViewModels {
 	using Microsoft.Expression.Interactivity.Core;
 
 	public class ParticipantsListViewModel : BaseViewModel<MainViewModel, MainViewModel> {
-		private ObservableCollection<ParticipantViewModel> participantsListViewModel;
+		private ObservableCollection<ParticipantViewModel> participants;
 		private readonly ICommand addParticipant;
 		private readonly ICommand removeParticipant;
 		private string newParticipantName;
@@ -44,10 +44,10 @@ namespace CheckSplitter.ViewModels {
 
 		public ObservableCollection<ParticipantViewModel> Participants {
 			get {
-				return participantsListViewModel;
+				return participants;
 			}
 			set {
-				SetProperty(ref participantsListViewModel, value, "Participants");
+				SetProperty(ref participants, value, "Participants");
 			}
 		}
 

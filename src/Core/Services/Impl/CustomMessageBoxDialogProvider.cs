@@ -16,7 +16,7 @@ namespace CheckSplitter.Core.Services.Impl
         /// </summary>
         public void ShowResetDialog(Action<object, DialogProviderResult> handler)
         {
-            var Messegebox = new CustomMessageBox
+            var messageBox = new CustomMessageBox
             {
                 Caption = AppResources.WhatToReset,
                 Message = AppResources.ResetAllOrJustPortions,
@@ -25,7 +25,7 @@ namespace CheckSplitter.Core.Services.Impl
                 VerticalAlignment = VerticalAlignment.Top
             };
 
-            Messegebox.Dismissed += (s, a) =>
+            messageBox.Dismissed += (s, a) =>
             {
                 // A result not matched below stays None.
                 var result = DialogBoxResult.None;
@@ -47,7 +47,7 @@ namespace CheckSplitter.Core.Services.Impl
             };
 
             // Show does not block; the choice arrives only through Dismissed.
-            Messegebox.Show();
+            messageBox.Show();
         }
 
         /// <summary>
