@@ -85,7 +85,6 @@ namespace CheckSplitter.Pages
                                 // is cut 20 characters past the match. This keeps the platform
                                 // version from being taken as the app version.
                                 line = line.Substring(platformVersionStart + 20);
-                                var platformVersionEnd = line.IndexOf("\"");
                             }
                         }
                         var start = line.IndexOf("Version=\"", StringComparison.InvariantCulture);

@@ -40,9 +40,8 @@ namespace CheckSplitter.ViewModels
             // Sets the tip percentage, saves it to settings and recomputes every row and total.
             setTipsPercentCommand = new DelegateCommand<decimal>(value =>
                 {
-                    decimal amount = value;
-                    TipsPercentValue = amount;
-                    Settings.TipsPercentValue = amount;
+                    TipsPercentValue = value;
+                    Settings.TipsPercentValue = value;
                     RebindTotals();
                 });
             setTaxPercentCommand = new DelegateCommand<decimal>(value =>

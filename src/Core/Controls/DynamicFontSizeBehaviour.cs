@@ -64,15 +64,14 @@ namespace CheckSplitter.Core.Controls
 			{
 				// With no Source the width comes from the block's own DesiredSize, which is only
 				// meaningful after a layout pass.
-				var h = Source != null
+				var width = Source != null
 				             ? TargetWidth
 				             : AssociatedObject.DesiredSize.Width
 				             	;
-				var b = h
+				return width
 				        - AssociatedObject.Margin.Left
 				        - AssociatedObject.Margin.Right
 					;
-				return b;
 			}
 		}
 

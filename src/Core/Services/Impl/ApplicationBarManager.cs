@@ -59,12 +59,11 @@ namespace CheckSplitter.Core.Services.Impl
             var inpc = appBarCommandItem as INotifyPropertyChanged;
             if (inpc != null)
             {
-                var commandItem = appBarCommandItem;
                 inpc.PropertyChanged += (sender, args) =>
                     {
                         if (args.PropertyName == "IsEnabled")
                         {
-                            applicationBarIconButton.IsEnabled = commandItem.IsEnabled; 
+                            applicationBarIconButton.IsEnabled = appBarCommandItem.IsEnabled; 
                         }
                     };
             }
@@ -111,14 +110,14 @@ namespace CheckSplitter.Core.Services.Impl
 
         private ApplicationBarIconButton AboutButton()
         {
-            var testButton = new ApplicationBarIconButton(new Uri("/Assets/AppBar/questionmark.png", UriKind.Relative));
-            testButton.Text = AppResources.AboutButtonText;
-            testButton.Click += (sender, args) =>
+            var aboutButton = new ApplicationBarIconButton(new Uri("/Assets/AppBar/questionmark.png", UriKind.Relative));
+            aboutButton.Text = AppResources.AboutButtonText;
+            aboutButton.Click += (sender, args) =>
                 {
                     var rootFrame = (PhoneApplicationFrame)Application.Current.RootVisual;
                     rootFrame.Navigate(new Uri("/Pages/AboutPage.xaml", UriKind.Relative));
                 };
-            return testButton;
+            return aboutButton;
         }
     }
 }
